@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// Title screen actions. Two of them call static methods on a native Android class, and the rest
+/// stay in Unity.
+/// </summary>
+public class TitleController : MonoBehaviour {
+    public UISprite titleSprite;
+
+	// Use this for initialization
+	void Start () {
+	}
+
+    /// <summary>
+    /// Returns whatever "titleNumber" reports on the Java side. The Java class is created and
+    /// released on every call.
+    /// </summary>
+    public int TitleNumber()
+    {
+        int num = 0;
+        using (AndroidJavaClass javaClass = new AndroidJavaClass("com.evlero.billing.BillingManager"))
+        {
+            num = javaClass.CallStatic<int>("titleNumber");
+        }
+        return num;
+    }
+    /// <summary>
+    /// Hands the contact action to the native billing class.
+    /// </summary>
+    public void Contact()
+    {
+        using (AndroidJavaClass javaClass = new AndroidJavaClass("com.evlero.billing.BillingManager"))
+        {
+            javaClass.CallStatic("contact");
+        }
+    }
+    public void Quit()
+    {
+        Application.Quit();
+    }
+
+}
