@@ -14,7 +14,7 @@ public class WeaponButton : MonoBehaviour {
 		Update();
 	}
 	
-	void OnEnabel(){
+	void OnEnable(){
 		Update();
 	}
 	

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DynamicSpreeContainer : MonoBehaviour {
+    public UISprite sprIcon;
+    public UILabel labCount;
+}

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class LevelTask {
+    public TaskType type;
+    public int exeCount;
+}

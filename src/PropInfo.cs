@@ -1,0 +1,5 @@
+[System.Serializable]
+public class PropInfo {
+    public PropType type;
+    public int value;
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class PropSelectedInfo : MonoBehaviour {
+    public static PropSelectedInfo instance;
+    public PropData[] propDatas;
+
+    void Awake() {
+        instance = this;
+    }
+}

@@ -1,0 +1,7 @@
+[System.Serializable]
+public class SeasonData {
+    public int seasonIndex;
+    public bool isLock;
+    public CostInfo unlockCost;
+    public LevelData[] levelDatas;
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class SeasonLockInfo : MonoBehaviour {
+    public GameObject lockIcon;
+    public UnLockSeasonButton unLockSeasonButton;
+
+    /// <summary>
+    /// Scales the lock icon to 0; iTween then calls UnLockAnimationEnd.
+    /// </summary>
+    public void ShowUnLockAnimation() {
+        iTween.ScaleTo(lockIcon, iTween.Hash("x", 0f, "y", 0f, "time", 0.5f, "oncomplete", "UnLockAnimationEnd", "oncompletetarget", gameObject));
+    }
+
+    public void UnLockAnimationEnd() {
+        lockIcon.SetActive(false);
+        unLockSeasonButton.EndAnimation();
+    }
+}
