@@ -33,7 +33,8 @@ public class MenuTests
         Scene.Run(0.02f);
         Assert.Equal(1, GameData.weaponShowIndex);
         GameData.weaponDatas[1].isForever = false;
-        Scene.Run(0.02f);
+        b.gameObject.SetActive(false);
+        b.gameObject.SetActive(true);
         Assert.Equal(0, GameData.weaponShowIndex);
         Assert.Same(GameData.weaponDatas[0], GameData.selectedWeapon);
     }
