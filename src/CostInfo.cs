@@ -39,27 +39,18 @@ public class CostInfo {
     /// count; a shortfall opens the matching deficiency dialog instead. Yuan goes to billing.
     /// </summary>
     public void Cost(GameObject sender, Action<bool> onDone) {
-        int have;
         switch (type) {
             case CostType.Gold:
-                have = CommonUtil.GetDataInt("GoldCount", 0);
-                if (have >= value) {
-                    CommonUtil.SetDataInt("GoldCount", have - value, true);
-                    onDone(true);
-                } else {
-                    GoldDeficiencyDialog.ShortGold = value - have;
+                Pay("GoldCount", 0, onDone, shortfall => {
+                    GoldDeficiencyDialog.ShortGold = shortfall;
                     DialogRootController.instance.ShowDialog(DialogType.GoldDeficiency);
-                }
+                });
                 break;
             case CostType.Diamond:
-                have = CommonUtil.GetDataInt("DiamondCount", 20);
-                if (have >= value) {
-                    CommonUtil.SetDataInt("DiamondCount", have - value, true);
-                    onDone(true);
-                } else {
-                    DiamondDeficiencyDialog.ShortDiamond = value - have;
+                Pay("DiamondCount", 20, onDone, shortfall => {
+                    DiamondDeficiencyDialog.ShortDiamond = shortfall;
                     DialogRootController.instance.ShowDialog(DialogType.DiamondDeficiency);
-                }
+                });
                 break;
             case CostType.Yuan:
                 using (AndroidJavaClass javaClass = new AndroidJavaClass("com.evlero.billing.BillingManager")) {
@@ -68,6 +59,19 @@ public class CostInfo {
                     }
                 }
                 break;
+        }
+    }
+
+    /// <summary>
+    /// Takes value off the saved count when it is enough; else hands on the shortfall.
+    /// </summary>
+    private void Pay(string key, int defaultCount, Action<bool> onDone, Action<int> onShort) {
+        int have = CommonUtil.GetDataInt(key, defaultCount);
+        if (have >= value) {
+            CommonUtil.SetDataInt(key, have - value, true);
+            onDone(true);
+        } else {
+            onShort(value - have);
         }
     }
 }

@@ -5,7 +5,6 @@ public class DynamicSpreeController {
     public List<DynamicSpreeData> spreeDatas = new List<DynamicSpreeData>();
 
     private DynamicSpreeData selected;
-    private int currentPointIndex;
 
     /// <summary>
     /// Of the sprees at point, shows the first (step 0) or the one step after the selected one;
@@ -16,7 +15,6 @@ public class DynamicSpreeController {
         int i = step == 0 ? 0 : list.IndexOf(selected) + step;
         if (i >= 0 && i < list.Count) {
             selected = list[i];
-            currentPointIndex = point;
             DialogRootController.instance.ShowDialog(DialogType.DynamicSpree);
         }
     }
@@ -26,6 +24,6 @@ public class DynamicSpreeController {
     }
 
     public int GetCurrentShowPointIndex() {
-        return currentPointIndex;
+        return selected.pointIndex;
     }
 }
