@@ -85,7 +85,7 @@ public class UIProgressBar : MonoBehaviour
 
 public static class NGUITools
 {
-    public static GameObject AddChild(GameObject parent, GameObject prefab) => Object.Instantiate(prefab, parent.transform);
+    public static GameObject AddChild(GameObject parent, GameObject prefab) => (GameObject)Object.Instantiate(prefab, parent.transform);
 }
 
 /// <summary>Moves the object's widget alpha to the target over the duration.</summary>

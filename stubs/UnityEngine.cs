@@ -30,13 +30,8 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>A prefab from Resources.Load is loaded again, active.</summary>
-        public static Object Instantiate(Object original)
-        {
-            return Instantiate(original, null);
-        }
-
-        internal static GameObject Instantiate(Object original, Transform parent)
+        /// <summary>A prefab from Resources.Load is loaded again, under parent, active.</summary>
+        public static Object Instantiate(Object original, Transform parent)
         {
             GameObject copy = (GameObject)Resources.Load(((GameObject)original).prefabPath);
             copy.transform.SetParent(parent);
