@@ -18,7 +18,7 @@ public class ExchangeRewardDialog : MonoBehaviour {
             // For example, "A250" gives type 10. The remaining "250" is shown as the count text.
             int itemType = int.Parse(CompetitionController.instance.exchangeRewards[i].ToString().Substring(0, 1),System.Globalization.NumberStyles.AllowHexSpecifier);
             string itemCount = CompetitionController.instance.exchangeRewards[i].ToString();
-            itemCount = int.Parse(itemCount.Remove(0, 1)).ToString();
+            itemCount = itemCount.Remove(0, 1);
             gridItem.GetComponent<FinishedRewardItem>().rewardIcon.spriteName = CommonUtil.getRewardSpriteName(itemType, CompetitionController.instance.exchangeRewardsArray[itemType]);
             gridItem.GetComponent<FinishedRewardItem>().reward.text = itemCount;
         }

@@ -11,7 +11,6 @@ public static class GameData {
     public static WeaponData[] weaponDatas;
     public static PropData[] propDatas;
     public static int diamondCount;
-    public static int goldCount;
     public static int allStarCount;
     public static int weaponShowIndex;
     public static float useShieldCDTime;

@@ -68,7 +68,7 @@ public class CompetitionTests
     {
         Scene.Start();
         var e = CompetitionController.instance;
-        e.exchangeRewards = ["0500", "1020", "C3"];
+        e.exchangeRewards = ["0500", "120", "C3"];
         e.exchangeRewardsArray[12] = 3;
         var d = Scene.Build<ExchangeRewardDialog>(d => { d.grid.AddComponent<UIBetterGrid>(); d.barScorll.value = 1; });
         Assert.Equal(new[] { "Icon_UI_More_Gold 500 0", "Icon_UI_More_Gem 20 -100", "Icon_Motor_3 3 -200" },
