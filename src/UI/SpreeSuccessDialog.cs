@@ -84,7 +84,7 @@ namespace UI
         {
             DialogRootController.instance.CloseDialog();
             // Closing a free pack moves the display on to the next pack at the same point.
-            if (_data.costType == SpreeCostType.FreeSpree)
+            if (_data != null && _data.costType == SpreeCostType.FreeSpree)
             {
                 DynamicSpreeController.instance.ShowSpreeByPointIndex(DynamicSpreeController.instance.GetCurrentShowPointIndex(), 1);
             }
