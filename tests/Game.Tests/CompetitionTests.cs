@@ -88,8 +88,6 @@ public class CompetitionTests
         var d = go.GetComponent<SpreeSuccessDialog>();
         d.containers = [.. Enumerable.Range(0, 3).Select(i => Scene.Build<DynamicSpreeContainer>())];
         Scene.Dialogs.dialogs[(int)DialogType.DynamicSpree] = go;
-        Scene.Dialogs.ShowDialog(DialogType.DynamicSpree);
-        d.CloseSelf();
         List<DynamicSpreeItem> items = [new() { count = 500 }, new() { itemId = 12, count = 7 }, new() { itemId = 13, count = 2 }];
         DynamicSpreeController.instance.spreeDatas = [new() { pointIndex = 1, contents = items }, new() { contents = items },
             new() { pointIndex = 1, costType = SpreeCostType.BuySpree, isConvert = true, contents = items }];
