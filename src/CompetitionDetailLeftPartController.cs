@@ -29,18 +29,15 @@ public class CompetitionDetailLeftPartController : MonoBehaviour {
 	 /// Awards with ranking 0 are completion rewards; any other ranking is a rank reward.
 	 /// </summary>
 	 private void SetTwoRewardCount(){
-		int temp = GameData.selectedComp.award.Length;
-		int competitionRewardtemp = 0;
-		int rankRewardtemp = 0;
-		for(int i = 0; i < temp; i++){
+		competitionRewardCount = 0;
+		rankRewardCount = 0;
+		for(int i = 0; i < GameData.selectedComp.award.Length; i++){
 			if(GameData.selectedComp.award[i].ranking == 0){
-				competitionRewardtemp++;
+				competitionRewardCount++;
 			}else{
-				rankRewardtemp++;
+				rankRewardCount++;
 			}
 		}
-		competitionRewardCount = competitionRewardtemp;
-		rankRewardCount = rankRewardtemp;
 	}
 	
 	void Update(){
@@ -99,8 +96,8 @@ public class CompetitionDetailLeftPartController : MonoBehaviour {
 
 		GameObject rewardItem;
 		for(int i = 0; i < GameData.selectedComp.award.Length; i++){
-			CompetitionReward temp = GameData.selectedComp.award[i];
-			if(temp.ranking == 0){
+			CompetitionReward award = GameData.selectedComp.award[i];
+			if(award.ranking == 0){
 				rewardItem = NGUITools.AddChild(competitionReward, (GameObject) Resources.Load("RewardItemPrefab"));
 				RewardItemPrefab item = rewardItem.GetComponent<RewardItemPrefab>();
 				
@@ -116,7 +113,7 @@ public class CompetitionDetailLeftPartController : MonoBehaviour {
 					rewardItem.GetComponent<RewardItemPrefab>().background[k].color = new Color(85f/255, 140f/255, 235f/255, 50f/255);
 				}
 
-				switch(temp.condition){
+				switch(award.condition){
                     
 					case 0 :
 						// Condition 0, finish: met when the player has any ranking.
@@ -136,7 +133,7 @@ public class CompetitionDetailLeftPartController : MonoBehaviour {
 					case 2 :
 						// Condition 2, time limit: a recordTime of 0 means no run, so it never
 						// counts; timebefore must parse as a float or this throws.
-						if(GameData.selectedComp.recordTime <= (float.Parse(temp.timebefore)) && GameData.selectedComp.recordTime != 0f){
+						if(GameData.selectedComp.recordTime <= (float.Parse(award.timebefore)) && GameData.selectedComp.recordTime != 0f){
 							for(int j = 0; j<=1 ;j++){
 								rewardItem.GetComponent<RewardItemPrefab>().background[j].color = new Color(85f/255, 140f/255, 235f/255, 204f/255);
 							}
@@ -147,11 +144,11 @@ public class CompetitionDetailLeftPartController : MonoBehaviour {
 
                 }
 	
-                item.rewardIcon.spriteName = CommonUtil.getRewardSpriteName(temp.awardtype, temp.awardcount);
-                item.basicRequirement.text = getBasicRequriement(temp.condition);
-				item.basicRequirementText.text = getBasicRequriementText(temp.condition, temp.timebefore);
-                item.reward.text = CommonUtil.getRewardByType(temp.awardtype, temp.awardcount);
-                item.detailRequirement.text = getDetailRequirementForCompetitionReward(temp.condition);
+                item.rewardIcon.spriteName = CommonUtil.getRewardSpriteName(award.awardtype, award.awardcount);
+                item.basicRequirement.text = getBasicRequriement(award.condition);
+				item.basicRequirementText.text = getBasicRequriementText(award.condition, award.timebefore);
+                item.reward.text = CommonUtil.getRewardByType(award.awardtype, award.awardcount);
+                item.detailRequirement.text = getDetailRequirementForCompetitionReward(award.condition);
 			}else{
 				rewardItem = NGUITools.AddChild(rankReward, (GameObject) Resources.Load("RewardItemPrefab"));
 				RewardItemPrefab item = rewardItem.GetComponent<RewardItemPrefab>();
@@ -163,7 +160,7 @@ public class CompetitionDetailLeftPartController : MonoBehaviour {
 				
 				// Rank reward is met when ranked and at or better than the tier; e.g. rank 3
 				// lights tiers of 3 and 10.
-				if(GameData.selectedComp.playerRanking <= temp.ranking && GameData.selectedComp.playerRanking != 0){
+				if(GameData.selectedComp.playerRanking <= award.ranking && GameData.selectedComp.playerRanking != 0){
 					for(int j=0; j<= 1 ;j++){
 						rewardItem.GetComponent<RewardItemPrefab>().background[j].color = new Color(85f/255, 140f/255, 235f/255, 204f/255);
 					}
@@ -173,11 +170,11 @@ public class CompetitionDetailLeftPartController : MonoBehaviour {
 					}
 				}
 
-				item.rewardIcon.spriteName = CommonUtil.getRewardSpriteName(temp.awardtype, temp.awardcount);
+				item.rewardIcon.spriteName = CommonUtil.getRewardSpriteName(award.awardtype, award.awardcount);
 				item.basicRequirement.text = "前";
-				item.basicRequirementText.text = temp.ranking + "";
-				item.reward.text = CommonUtil.getRewardByType(temp.awardtype, temp.awardcount);
-				item.detailRequirement.text = getDetailRequirementForRankReward(temp.ranking);
+				item.basicRequirementText.text = award.ranking + "";
+				item.reward.text = CommonUtil.getRewardByType(award.awardtype, award.awardcount);
+				item.detailRequirement.text = getDetailRequirementForRankReward(award.ranking);
 			}
 		}
 		
@@ -214,9 +211,7 @@ public class CompetitionDetailLeftPartController : MonoBehaviour {
 	}
 	
 	private int getRewardRankCount(int nowCompetitionPos){
-		int result = 0;
-
-		return result;
+		return 0;
 	}
 	
 	private string getLeftTime(){
