@@ -17,12 +17,10 @@ public class TitleController : MonoBehaviour {
     /// </summary>
     public int TitleNumber()
     {
-        int num = 0;
         using (AndroidJavaClass javaClass = new AndroidJavaClass("com.evlero.billing.BillingManager"))
         {
-            num = javaClass.CallStatic<int>("titleNumber");
+            return javaClass.CallStatic<int>("titleNumber");
         }
-        return num;
     }
     /// <summary>
     /// Hands the contact action to the native billing class.

@@ -24,16 +24,16 @@ namespace UI
         {
             // The prop count is updated only after a successful payment. It is written as the
             // current count plus missileCount.
-            costInfo.Cost(gameObject, new System.Action<bool>((isSuccess) =>{
+            costInfo.Cost(gameObject, (isSuccess) =>{
                 if (!isSuccess)
                 {
                     return;
                 }
                 // Prop index 6 holds the missile count.
-                Interface.PropCountChange(6, GameData.propDatas[6].propCount + missileCount, new System.Action<bool>((ondone) => {
+                Interface.PropCountChange(6, GameData.propDatas[6].propCount + missileCount, (ondone) => {
                     CostSuccess();
-                }));
-            }));
+                });
+            });
         }
 
         public void CostSuccess()
